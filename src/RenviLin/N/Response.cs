@@ -1,0 +1,8 @@
+namespace RenviLin.N
+{
+    public class Response
+    {
+        public ClientMessageHeader Header;
+        public byte[] Body = null;
+    }
+}

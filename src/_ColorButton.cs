@@ -1,0 +1,62 @@
+/// <summary>
+/// Numbered from 0 in declaration order, so adding a member in the middle shifts the later values.
+/// </summary>
+public enum DType
+{
+    Warrant = 0,
+    CBBC,
+    Equity,
+}
+public enum OptionRight
+{
+    Call = 0,
+    Put,
+}
+public enum IType
+{
+    EQUITY = 0,
+    INDEX,
+    NONE,
+}
+/// <summary>
+/// Values match OrdStatus codes for New through Expired, so the two enums can be cast between for
+/// those states.
+/// </summary>
+public enum OrderStatus
+{
+    New = 0,
+    Partial = 1,
+    Full = 2,
+    Cancel = 4,
+    Reject = 8,
+    Expired = 12,
+    None = 0xFF,
+}
+public enum Mode
+{
+    Change = 0,
+    LoadTemplate,
+    LoadPts,
+    Add,
+}
+public enum TemplateFieldType
+{
+    Vol = 0,
+    BV,
+    SV,
+    BR,
+    SR,
+}
+public enum MsgBoxType
+{
+    ORDER = 0,
+    REJECT,
+    WARNING,
+    ERROR,
+    INFO,
+}
+public enum OrderSide
+{
+    Long = 0,
+    Short = 1,
+}
