@@ -45,3 +45,15 @@ public class CustomOrderComparer : IComparer
         return orderValueX.CompareTo(orderValueY);
     }
 }
+/// <summary>
+/// Orders grid rows by the position size of their row, largest first.
+/// </summary>
+public class PtsComparer : IComparer
+{
+    public int Compare(object x, object y)
+    {
+        int ptsX = RenviLin.N.DGUpdater.ID2Rows[int.Parse(((DataGridViewRow)x).Cells[DGPTS.RowID].Value.ToString())].Pts;
+        int ptsY = RenviLin.N.DGUpdater.ID2Rows[int.Parse(((DataGridViewRow)y).Cells[DGPTS.RowID].Value.ToString())].Pts;
+        return ptsY.CompareTo(ptsX);
+    }
+}

@@ -60,3 +60,18 @@ public enum OrderSide
     Long = 0,
     Short = 1,
 }
+public enum Check
+{
+    no = 0,
+    yes = 1,
+}
+/// <summary>
+/// One value per Add Mode item, in its order: the last row, after the rows of the same U (GM),
+/// or at the cursor row.
+/// </summary>
+public enum AddRowType
+{
+    Last = 0,
+    GM,
+    Cursor,
+}

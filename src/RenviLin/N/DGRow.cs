@@ -475,6 +475,7 @@ namespace RenviLin.N
                 if (info.DType == DType.Warrant)
                 {
                     Row.Cells[DGPTS.Jump].Value = jumpVal.ToString("N2");
+                    Row.Cells[DGPTS.IV].Value = impliedVol.ToString("N2");
                     Row.Cells[DGPTS.IVChg].Value = (impliedVol - oldImpliedVol).ToString("N2");
                 }
             

@@ -1111,7 +1111,7 @@ namespace RenviLin.N
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
 
-            if (m_keyButton != null) DGUpdater.ProcessCMDKey(m_keyButton, keyData);
+            if (m_keyButton != null) { DGUpdater.ProcessCMDKey(m_keyButton, keyData); m_keyButton = null; }
 
             return false;
         }

@@ -45,9 +45,9 @@ namespace RenviLin.N
             m_key = GenerateRandomNo().ToString();
             try
             {
-                using (SmtpClient client = new SmtpClient("smtp.gmail.com", 587))
+                using (SmtpClient client = new SmtpClient(Properties.Settings.Default.MailHost, Properties.Settings.Default.MailPort))
                 {
-                    client.EnableSsl = true;
+                    client.EnableSsl = Properties.Settings.Default.MailSsl;
                     client.Credentials = new NetworkCredential("trading-ui@mail.example", "<SMTP_PASSWORD>");
                     MailMessage msg = new MailMessage("trading-ui@mail.example", MainForm.Profile.Email, "Bluepeak Trading UI Token", "Your Token is " + m_key);
                     client.Send(msg);

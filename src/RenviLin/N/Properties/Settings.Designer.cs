@@ -12,5 +12,29 @@ namespace RenviLin.N.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("127.0.0.1")]
+        public string MailHost {
+            get {
+                return ((string)(this["MailHost"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("8025")]
+        public int MailPort {
+            get {
+                return ((int)(this["MailPort"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool MailSsl {
+            get {
+                return ((bool)(this["MailSsl"]));
+            }
+        }
     }
 }
