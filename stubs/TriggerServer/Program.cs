@@ -200,6 +200,7 @@ namespace TriggerServerStub
                         if (a == null) resp.status_ = ClientMessageStatus.kNotLogon;
                         else if (!s_quotes.ContainsKey(req.u_code_)) resp.status_ = ClientMessageStatus.KUCodeNotInList;
                         else s_rows[RowKey(a, req.row_id_, req.side_)] = new TriggerRow { Owner = s, Req = req };
+                        Console.WriteLine("Add row " + req.row_id_ + " " + req.side_ + " U " + req.u_code_ + " at " + req.value_of_tbu_or_tsu_ + ": " + resp.status_);
                         s.Send(ClientMessageType.kAddRow, resp);
                         break;
                     }
@@ -238,6 +239,7 @@ namespace TriggerServerStub
                         resp.row_id_ = req.row_id_;
                         if (a == null) resp.status_ = ClientMessageStatus.kNotLogon;
                         else if (!s_rows.Remove(RowKey(a, req.row_id_, req.side_))) resp.status_ = ClientMessageStatus.kRowNotFound;
+                        Console.WriteLine("Delete row " + req.row_id_ + " " + req.side_ + ": " + resp.status_);
                         s.Send(ClientMessageType.kDeleteRow, resp);
                         break;
                     }
@@ -371,7 +373,7 @@ namespace TriggerServerStub
                 bool isCall = req.option_ == Option.kCall;
                 long tu = req.value_of_tbu_or_tsu_;
                 bool fire = req.side_ == Side.kBuy ? (isCall ? u.Ask >= tu : u.Bid <= tu) : (isCall ? u.Bid <= tu : u.Ask >= tu);
-                if (!fire) continue;
+                if (!fire || kv.Value.Owner.Account == null) continue;
                 s_rows.Remove(kv.Key);
                 Console.WriteLine("Row " + req.row_id_ + " " + req.side_ + " fired on " + u.Code);
                 PlaceOrder(kv.Value.Owner.Account, kv.Value.Owner, req.row_id_, req.side_, req.d_code_, req.time_in_force_, req.price_, req.quantity_);

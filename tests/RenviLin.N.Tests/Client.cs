@@ -35,6 +35,7 @@ namespace RenviLin.N.Tests
         public void TearDown()
         {
             if (s_stub != null && !s_stub.HasExited) s_stub.Kill();
+            lock (StubOutput) File.WriteAllLines("/tmp/stubtest.out", StubOutput.Where(l => l != null));
         }
 
         public static MainForm Started()
@@ -100,7 +101,8 @@ namespace RenviLin.N.Tests
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                 {
-                    closed.Add(f.Text);
+                    var text = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    closed.Add(text == null ? f.Text : f.Text + ": " + text.GetValue(f));
                     if (accept == null || !accept(f)) f.Close();
                 }
             };

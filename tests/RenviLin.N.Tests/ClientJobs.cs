@@ -193,9 +193,9 @@ namespace RenviLin.N.Tests
             Key(row, DGPTS.MaxB, Keys.O);
             for (int i = 0; i < 3; i++) Key(row, DGPTS.MaxB, Keys.Add);
             Click(row, DGPTS.TB);
-            Assert.That(row.ReadyU2Buy, Is.True);
+            Assert.That(row.ReadyU2Buy, Is.True, LastMessage());
             Assert.That(row.Row.Cells[DGPTS.TB].Style.BackColor, Is.EqualTo(System.Drawing.Color.PaleGreen));
-            Assert.That(Pump(() => row.Pts == 20000 && !row.ReadyU2Buy), Is.True);
+            Assert.That(Pump(() => row.Pts == 20000 && !row.ReadyU2Buy), Is.True, "Pts " + row.Pts);
             Assert.That(Cell(row, DGPTS.Triggered), Is.EqualTo("1"));
         }
 
@@ -230,6 +230,8 @@ namespace RenviLin.N.Tests
             Assert.That(row.AP, Is.EqualTo(row.DBid).Within(1e-9));
             Click(row, DGPTS.DTS);
             Assert.That(Pump(() => row.Pts == 10000 && !row.IsAPOrdering), Is.True);
+            Click(row, DGPTS.DTS);
+            Assert.That(row.ReadyD2Sell, Is.False);
         }
 
         [Test, Order(13)]
@@ -252,7 +254,7 @@ namespace RenviLin.N.Tests
         {
             UI<TextBox>("tbTemplate").Text = "Saved";
             var dialogs = ClosingDialogs(() => Call(F, "btnSave_Click", F, EventArgs.Empty));
-            Assert.That(dialogs, Is.EqualTo(new[] { "Info" }));
+            Assert.That(dialogs, Is.EqualTo(new[] { "Info: Saved.cfg Saved" }));
             var saved = UserProfile.LoadCustomSetting(Path.Combine(Dir, "Config", "Saved.cfg"));
             Assert.That(saved.StoredRows, Has.Count.EqualTo(DGUpdater.ID2Rows.Count));
             Assert.That(saved.StoredRows[0], Does.StartWith("1#13001#10#50#40#"));
@@ -314,7 +316,40 @@ namespace RenviLin.N.Tests
             Assert.That(RowOf(13003).Row.Visible, Is.True);
         }
 
+        private static T Find<T>(Control parent) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T) return (T)c;
+                T found = Find<T>(c);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
         [Test, Order(18)]
+        public void ExportTradesWritesEveryFill()
+        {
+            // In the folder dialog: the first folder under the root, then OK.
+            var dialogs = ClosingDialogs(() => Call(F, "btnExportTrades_Click", F, EventArgs.Empty), f =>
+            {
+                TreeView tree = Find<TreeView>(f);
+                if (tree == null) return false;
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                Find<Button>(f).Parent.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                return true;
+            });
+            string done = dialogs.Single(d => d.Contains("Trades exported successfully to "));
+            string path = done.Substring(done.IndexOf(" to ") + 4);
+            string[] lines = File.ReadAllLines(path);
+            File.Delete(path);
+            Assert.That(lines[0], Is.EqualTo("Time,Symbol,Side,Price,Quantity"));
+            int fills = DGUpdater.D2OrderProcessor.Values.Sum(op => op.ReturnS2OrderBlocks().Values.Sum(l => l.Count));
+            Assert.That(lines.Length - 1, Is.EqualTo(fills));
+            Assert.That(lines.Skip(1), Has.All.Match(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d,13001,(Buy|Sell),0\.\d{3},\d+0000$"));
+        }
+
+        [Test, Order(19)]
         public void AuthenticatorCodeIsChecked()
         {
             UserProfile own = MainForm.Profile;
@@ -325,7 +360,7 @@ namespace RenviLin.N.Tests
                 form.Show();
                 form.tbToken.Text = "000000";
                 var dialogs = ClosingDialogs(() => Call(form, "btnConfirmToken_Click", form, EventArgs.Empty));
-                Assert.That(dialogs, Is.EqualTo(new[] { "Info" }));
+                Assert.That(dialogs, Is.EqualTo(new[] { "Info: Invalid Token" }));
                 Assert.That(GAuthForm.IsPass, Is.False);
 
                 form.tbToken.Text = new Totp(Base32Encoding.ToBytes(MainForm.Profile.GAuthKey)).ComputeTotp();
@@ -339,14 +374,14 @@ namespace RenviLin.N.Tests
             }
         }
 
-        [Test, Order(19)]
+        [Test, Order(20)]
         public void EmailedTokenOnlyPassesWhenItWasSent()
         {
             var form = new TFAForm();
             form.Show();
             form.tbToken.Text = "1234";
             var dialogs = ClosingDialogs(() => Call(form, "btnConfirmToken_Click", form, EventArgs.Empty));
-            Assert.That(dialogs, Is.EqualTo(new[] { "Info" }));
+            Assert.That(dialogs, Is.EqualTo(new[] { "Info: Invalid Token" }));
             Assert.That(TFAForm.IsPass, Is.False);
             form.Close();
         }
