@@ -35,7 +35,7 @@ namespace RenviLin.N.Tests
         public void TearDown()
         {
             if (s_stub != null && !s_stub.HasExited) s_stub.Kill();
-            lock (StubOutput) File.WriteAllLines("/tmp/stubtest.out", StubOutput.Where(l => l != null));
+            lock (StubOutput) File.WriteAllLines(Path.Combine(Dir, "stub.log"), StubOutput.Where(l => l != null));
         }
 
         public static MainForm Started()

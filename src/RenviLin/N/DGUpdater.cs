@@ -470,11 +470,13 @@ namespace RenviLin.N
         }
 
         /// <summary>
-        /// Runs every half second: the Summary's floating PnL follows the quotes.
+        /// Runs every half second: the Summary's floating PnL follows the quotes, and the main grids
+        /// repaint the cells whose colours changed without their values.
         /// </summary>
         public static void RegularTask()
         {
             foreach (int d in D2OrderProcessor.Keys) UpdateSummary(d);
+            foreach (var dg in MainGrids()) dg.BeginInvoke((MethodInvoker)dg.Invalidate);
         }
 
         public static double GetTotalUnrealPnL()
