@@ -307,6 +307,7 @@ namespace RenviLin.N.Tests
 
             UI<ComboBox>("cbBuySound").SelectedIndex = 4;
             Assert.That(MainForm.Profile.Setting.BuySound, Is.EqualTo(4));
+            Assert.DoesNotThrow(() => Call(F, "btnBuySound_Click", F, EventArgs.Empty));
 
             var filter = UI<ComboBox>("cbUFilter");
             filter.SelectedItem = 700;
