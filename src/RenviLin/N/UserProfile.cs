@@ -13,7 +13,7 @@ namespace RenviLin.N
     {
         public static Dictionary<string, UserProfile> AcctID2Profile = new Dictionary<string, UserProfile>();
         /// <summary>The cbSites items, by index.</summary>
-        public static string[] Sites = { "Site2" };
+        private static readonly string[] Sites = { "Site2" };
 
         public string AcctID;
         public int AcctIndex;
