@@ -328,7 +328,8 @@ namespace RenviLin.N
         }
 
         /// <summary>
-        /// A quote of U updates the U cells of its rows, a quote of D the D cells, PnL and Summary.
+        /// A quote of U updates the U cells of its rows, a quote of D the D cells and PnL; the
+        /// Summary's floating PnL follows in RegularTask.
         /// </summary>
         public static void UpdateQuote(Quote quote, Info info)
         {
@@ -347,7 +348,6 @@ namespace RenviLin.N
                     row.SeparationReset(true);
                 }
             }
-            if (D2OrderProcessor.ContainsKey(quote.Symbol)) UpdateSummary(quote.Symbol);
         }
 
         /// <summary>
@@ -397,8 +397,7 @@ namespace RenviLin.N
                 else if (row.ReadyU2Buy)
                 {
                     row.ReadyU2Buy = false;
-                    row.Row.Cells[DGPTS.TB].Style.BackColor = Color.White;
-                    row.Row.Cells[DGPTS.Triggered].Value = int.Parse(row.Row.Cells[DGPTS.Triggered].Value.ToString()) + 1;
+                    TriggerSpent(row, DGPTS.TB);
                 }
             }
             else if (row.IsAPOrdering)
@@ -411,9 +410,17 @@ namespace RenviLin.N
             else if (row.ReadyU2Sell)
             {
                 row.ReadyU2Sell = false;
-                row.Row.Cells[DGPTS.TS].Style.BackColor = Color.White;
-                row.Row.Cells[DGPTS.Triggered].Value = int.Parse(row.Row.Cells[DGPTS.Triggered].Value.ToString()) + 1;
+                TriggerSpent(row, DGPTS.TS);
             }
+        }
+
+        /// <summary>
+        /// The light of the fired trigger goes off and the row's Trigger count goes up.
+        /// </summary>
+        private static void TriggerSpent(DGRow row, int lightCol)
+        {
+            row.Row.Cells[lightCol].Style.BackColor = Color.White;
+            row.Row.Cells[DGPTS.Triggered].Value = int.Parse(row.Row.Cells[DGPTS.Triggered].Value.ToString()) + 1;
         }
 
         private static double FloatingPnL(OrderProcessor op)
