@@ -229,6 +229,7 @@ namespace TriggerServerStub
                                 default: resp.status_ = ClientMessageStatus.kInvalidRowValue; break;
                             }
                         }
+                        Console.WriteLine("Modify row " + req.row_id_ + " " + req.side_ + " " + req.modified_field_ + " " + req.new_value_ + ": " + resp.status_);
                         s.Send(ClientMessageType.kModifyRow, resp);
                         break;
                     }
@@ -327,7 +328,7 @@ namespace TriggerServerStub
             r.time_string_ = DateTime.Now.ToString("yyyyMMdd-HH:mm:ss.fff");
             a.History.Add(r);
             foreach (var x in s_sessions.Where(x => x.Account == a && x.Alive)) x.Send(ClientMessageType.kOrderResponse, r);
-            Console.WriteLine("Order " + r.order_id_ + " " + r.side_ + " " + r.symbol_ + " " + r.exec_type_ + " " + r.execution_quantity_ + "@" + r.execution_price_);
+            Console.WriteLine("Order " + r.order_id_ + " " + r.side_ + " " + r.symbol_ + " " + r.exec_type_ + " " + r.execution_quantity_ + "@" + r.execution_price_ + " of " + r.order_quantity_ + "@" + r.order_price_);
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -19,6 +20,15 @@ namespace RenviLin.N.Tests
         private static T UI<T>(string name) { return Get<T>(F, name); }
         private static DGRow RowOf(int d) { return DGUpdater.ID2Rows.Values.First(r => r.D == d); }
         private static string Cell(DGRow row, int col) { return row.Row.Cells[col].Value.ToString(); }
+        /// <summary>Waits for the stand-in's next round of quotes, so that the one after is a second away.</summary>
+        private static void AfterTick()
+        {
+            Quote q = MainForm.D2Quote[13001];
+            Pump(() => !ReferenceEquals(MainForm.D2Quote[13001], q), 3000);
+            Pump(() => false, 50);
+        }
+
+        private static bool StubSaid(Func<string, bool> line, int from = 0) { lock (StubOutput) return StubOutput.Skip(from).Any(l => l != null && line(l)); }
 
         private static void Key(DGRow row, int col, Keys k)
         {
@@ -189,6 +199,7 @@ namespace RenviLin.N.Tests
         public void TriggeredBuyFiresAndItsLightGoesOff()
         {
             DGRow row = RowOf(13001);
+            AfterTick();
             Key(row, DGPTS.TBU, Keys.I);
             Key(row, DGPTS.MaxB, Keys.O);
             for (int i = 0; i < 3; i++) Key(row, DGPTS.MaxB, Keys.Add);
@@ -197,6 +208,27 @@ namespace RenviLin.N.Tests
             Assert.That(row.Row.Cells[DGPTS.TB].Style.BackColor, Is.EqualTo(System.Drawing.Color.PaleGreen));
             Assert.That(Pump(() => row.Pts == 20000 && !row.ReadyU2Buy), Is.True, "Pts " + row.Pts);
             Assert.That(Cell(row, DGPTS.Triggered), Is.EqualTo("1"));
+
+            // Guarding refuses switching on past T.BU, never switching off.
+            MainForm.Profile.Setting.BTriggerGuarding = true;
+            try
+            {
+                row.Try2SetVal(null, 400, row.RowID, DGPTS.TBU, 0, 9995, 3);
+                Click(row, DGPTS.TB);
+                Assert.That(row.ReadyU2Buy, Is.True, LastMessage());
+                AfterTick();
+                row.UAsk = 401;
+                Click(row, DGPTS.TB);
+                Assert.That(row.ReadyU2Buy, Is.False, LastMessage());
+            }
+            finally
+            {
+                MainForm.Profile.Setting.BTriggerGuarding = false;
+            }
+
+            // The server's refusal of a row that is no longer there is still shown.
+            UI2ServerMsgSender.AddU2TRow(999, MainForm.Profile.AcctIndex, true, 1, 13001, true, 400000, 310, 39980000, 0, 10000, 0, false);
+            Assert.That(Pump(() => LastMessage() == "U Code Not In List"), Is.True);
         }
 
         [Test, Order(11)]
@@ -216,6 +248,51 @@ namespace RenviLin.N.Tests
             DGRow put = RowOf(13002);
             Click(put, DGPTS.TS);
             Assert.That(LastMessage(), Is.EqualTo("TSU or MinS Can't be 0"));
+
+            // Sell guarding follows its own setting, and never stops switching off.
+            MainForm.Profile.Setting.STriggerGuarding = true;
+            try
+            {
+                row.Try2SetVal(null, 390, row.RowID, DGPTS.TSU, 0, 9995, 3);
+                Key(row, DGPTS.TSU, Keys.E);
+                Assert.That(LastMessage(), Is.EqualTo("UBid < TSU"));
+                row.Try2SetVal(null, 360, row.RowID, DGPTS.TSU, 0, 9995, 3);
+                Key(row, DGPTS.TSU, Keys.E);
+                Assert.That(row.ReadyU2Sell, Is.True, LastMessage());
+                AfterTick();
+                row.UBid = 359;
+                Key(row, DGPTS.TSU, Keys.R);
+                Assert.That(row.ReadyU2Sell, Is.False, LastMessage());
+            }
+            finally
+            {
+                MainForm.Profile.Setting.STriggerGuarding = false;
+            }
+
+            // With both lights on, the sell row follows the position and the volume too.
+            row.Try2SetVal(null, 400, row.RowID, DGPTS.TBU, 0, 9995, 3);
+            Click(row, DGPTS.TB);
+            Key(row, DGPTS.TSU, Keys.E);
+            Assert.That(row.ReadyU2Buy && row.ReadyU2Sell, Is.True, LastMessage());
+
+            Key(row, DGPTS.MinS, Keys.I);
+            for (int i = 0; i < 3; i++) Key(row, DGPTS.MinS, Keys.Subtract);
+            Click(row, DGPTS.FS);
+            Assert.That(Pump(() => StubSaid(l => l.StartsWith("Modify row 1 kSell kPositionSize 10000"))), Is.True, "Pts " + row.Pts);
+
+            foreach (string vol in new[] { "20", "10" })
+            {
+                row.Row.Cells[DGPTS.Vol].Value = vol;
+                Call(typeof(DGUpdater), "Grid_CellEndEdit", row.DG, new DataGridViewCellEventArgs(DGPTS.Vol, row.Row.Index));
+            }
+            Assert.That(Pump(() => StubSaid(l => l.StartsWith("Modify row 1 kSell kQuantity 20000"))), Is.True);
+
+            Click(row, DGPTS.TB);
+            Key(row, DGPTS.TSU, Keys.R);
+            Key(row, DGPTS.MaxB, Keys.O);
+            for (int i = 0; i < 3; i++) Key(row, DGPTS.MaxB, Keys.Add);
+            Click(row, DGPTS.FB);
+            Assert.That(Pump(() => row.Pts == 20000), Is.True, "Pts " + row.Pts);
         }
 
         [Test, Order(12)]
@@ -226,12 +303,23 @@ namespace RenviLin.N.Tests
             Call(typeof(DGUpdater), "Grid_CellEndEdit", row.DG, new DataGridViewCellEventArgs(DGPTS.AT, row.Row.Index));
             Assert.That(row.AP, Is.EqualTo(row.Cost).Within(1e-9));
 
+            AfterTick();
             Key(row, DGPTS.TBU, Keys.C);
             Assert.That(row.AP, Is.EqualTo(row.DBid).Within(1e-9));
             Click(row, DGPTS.DTS);
             Assert.That(Pump(() => row.Pts == 10000 && !row.IsAPOrdering), Is.True);
             Click(row, DGPTS.DTS);
             Assert.That(row.ReadyD2Sell, Is.False);
+
+            // A bid a hair below 0.300 as a double still sells at 0.300.
+            row.Try2SetVal(null, 0.2, row.RowID, DGPTS.AP, 0, 9995, 3);
+            AfterTick();
+            int from = StubOutput.Count;
+            row.DBid = 0.29999999999999993;
+            Click(row, DGPTS.DTS);
+            Assert.That(Pump(() => StubSaid(l => l.Contains(" kSell 13001 kNew "), from) && !row.IsAPOrdering), Is.True);
+            Assert.That(StubSaid(l => l.Contains(" kSell 13001 kNew ") && l.EndsWith("@300"), from), Is.True);
+            Click(row, DGPTS.DTS);
         }
 
         [Test, Order(13)]
@@ -331,23 +419,36 @@ namespace RenviLin.N.Tests
         [Test, Order(18)]
         public void ExportTradesWritesEveryFill()
         {
-            // In the folder dialog: the first folder under the root, then OK.
-            var dialogs = ClosingDialogs(() => Call(F, "btnExportTrades_Click", F, EventArgs.Empty), f =>
+            // A fill at 1,000 or more, of a D with no row.
+            var big = new OrderProcessor(99998);
+            big.Process(OrderBlock.Parsing(new ClientOrderResponse { status_ = OrdStatus.kFilled, exec_type_ = ExecType.kTrade, side_ = Side.kBuy, symbol_ = 99998, execution_price_ = 1234500, execution_quantity_ = 1000, login_id_ = "TEST030", time_string_ = "20261214-10:01:02.345" }));
+            DGUpdater.D2OrderProcessor[99998] = big;
+            int fills = DGUpdater.D2OrderProcessor.Values.Sum(op => op.ReturnS2OrderBlocks().Values.Sum(l => l.Count));
+            List<string> dialogs;
+            try
             {
-                TreeView tree = Find<TreeView>(f);
-                if (tree == null) return false;
-                tree.SelectedNode = tree.Nodes[0].Nodes[0];
-                Find<Button>(f).Parent.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
-                return true;
-            });
+                // In the folder dialog: the first folder under the root, then OK.
+                dialogs = ClosingDialogs(() => Call(F, "btnExportTrades_Click", F, EventArgs.Empty), f =>
+                {
+                    TreeView tree = Find<TreeView>(f);
+                    if (tree == null) return false;
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                    Find<Button>(f).Parent.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                    return true;
+                });
+            }
+            finally
+            {
+                DGUpdater.D2OrderProcessor.TryRemove(99998, out big);
+            }
             string done = dialogs.Single(d => d.Contains("Trades exported successfully to "));
             string path = done.Substring(done.IndexOf(" to ") + 4);
             string[] lines = File.ReadAllLines(path);
             File.Delete(path);
             Assert.That(lines[0], Is.EqualTo("Time,Symbol,Side,Price,Quantity"));
-            int fills = DGUpdater.D2OrderProcessor.Values.Sum(op => op.ReturnS2OrderBlocks().Values.Sum(l => l.Count));
             Assert.That(lines.Length - 1, Is.EqualTo(fills));
-            Assert.That(lines.Skip(1), Has.All.Match(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d,13001,(Buy|Sell),0\.\d{3},\d+0000$"));
+            Assert.That(lines, Has.Member("2026-12-14 10:01:02,99998,Buy,1234.500,1000"));
+            Assert.That(lines.Skip(1).Where(l => !l.Contains(",99998,")), Has.All.Match(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d,13001,(Buy|Sell),0\.\d{3},\d+0000$"));
         }
 
         [Test, Order(19)]
@@ -380,7 +481,7 @@ namespace RenviLin.N.Tests
         {
             var form = new TFAForm();
             form.Show();
-            form.tbToken.Text = "1234";
+            form.tbToken.Text = "0000";
             var dialogs = ClosingDialogs(() => Call(form, "btnConfirmToken_Click", form, EventArgs.Empty));
             Assert.That(dialogs, Is.EqualTo(new[] { "Info: Invalid Token" }));
             Assert.That(TFAForm.IsPass, Is.False);

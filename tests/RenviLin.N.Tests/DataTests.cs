@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using NUnit.Framework;
 
 namespace RenviLin.N.Tests
@@ -24,6 +26,28 @@ namespace RenviLin.N.Tests
             Assert.That(s2Info[700].DType, Is.EqualTo(DType.Equity));
 
             Assert.That(InfoGenerator.GenerateInfos(s2Info, Config("missing.csv"), true), Is.False);
+        }
+
+        [Test]
+        public void LogGoesBesideTheProgramFromAnyFolderAndSourcePath()
+        {
+            string elsewhere = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(elsewhere);
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = elsewhere;
+            try
+            {
+                Logger.InitLogFolder();
+                Logger.WriteLine("from elsewhere", "/home/trader/src/DGRow.cs", "Test");
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+            }
+            Assert.That(Directory.Exists(Path.Combine(elsewhere, "log")), Is.False);
+            Directory.Delete(elsewhere, true);
+            string log = new DirectoryInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log")).GetFiles().OrderByDescending(f => f.LastWriteTime).First().FullName;
+            Assert.That(File.ReadAllLines(log), Has.Some.EndWith("][/home/trader/src/DGRow.cs][Test] from elsewhere"));
         }
 
         [Test]

@@ -91,7 +91,7 @@ namespace RenviLin.N
                 MsgBoxWriter.Write("Beyond Floating Daily Loss Limit", MsgBoxType.REJECT);
                 return;
             }
-            if (MainForm.Profile.Setting.BTriggerGuarding)
+            if (MainForm.Profile.Setting.BTriggerGuarding && !ReadyU2Buy)
             {
                 // For a call, the trigger is meant to fire when the ask falls to TBU, so an ask
                 // already above TBU is refused. A put uses the bid and the opposite direction.
@@ -139,7 +139,7 @@ namespace RenviLin.N
 
         public void ClickUTS()
         {
-            if(MainForm.Profile.Setting.BTriggerGuarding && Pts != 0)
+            if(MainForm.Profile.Setting.STriggerGuarding && Pts != 0 && !ReadyU2Sell)
             {
                  
                 if(IsCall && Floating.LessT(UBid,TSU)){MsgBoxWriter.Write("UBid < TSU",MsgBoxType.REJECT);return;}
@@ -220,7 +220,7 @@ namespace RenviLin.N
                     MsgBoxWriter.Write("MinS Can't be 0",MsgBoxType.WARNING);
                     return;
                 }
-                if (!MainForm.Profile.Setting.DTriggerGuarding && Floating.LessT(DBid,MinS))
+                if (MainForm.Profile.Setting.DTriggerGuarding && Floating.LessT(DBid,MinS))
                 {
                     MsgBoxWriter.Write("DBid can't be < MinS",MsgBoxType.WARNING);
                 }
@@ -287,7 +287,7 @@ namespace RenviLin.N
         {
             Pts = val;
             if (ReadyU2Buy) UI2ServerMsgSender.ChangeVal(RowID,MainForm.Profile.AcctID, U, D, RowField.kPositionSize, Pts, true);
-            else if (ReadyU2Sell) UI2ServerMsgSender.ChangeVal(RowID,MainForm.Profile.AcctID, U, D, RowField.kPositionSize, Pts, false);
+            if (ReadyU2Sell) UI2ServerMsgSender.ChangeVal(RowID,MainForm.Profile.AcctID, U, D, RowField.kPositionSize, Pts, false);
             DG.BeginInvoke(new MethodInvoker(() => { Row.Cells[DGPTS.Pts].Value = DisPlayVal.ReturnVal(val); }));
         }
 
@@ -395,38 +395,39 @@ namespace RenviLin.N
                     else Row.Cells[DGPTS.UBidK].Value = UAskSize / 1000;
                 }
             } ));
-            // This block touches the cells outside BeginInvoke. It compares the live price exactly
-            // with the TBU text in the grid and highlights the cell when the price sits on the
-            // trigger.
-            if (MainForm.Profile.Setting.TBUColor == 1)
-            {
-                if (IsCall)
+            // This block is queued to the UI thread too. It compares the live price exactly with
+            // the TBU text in the grid and highlights the cell when the price sits on the trigger.
+            DG.BeginInvoke(new MethodInvoker(() => {
+                if (MainForm.Profile.Setting.TBUColor == 1)
                 {
-                    if (q.Ask.CompareTo(double.Parse(Row.Cells[DGPTS.TBU].Value.ToString())) == 0)
+                    if (IsCall)
                     {
-                        Row.Cells[DGPTS.TBU].Style.ForeColor = Color.Red;
-                        Row.Cells[DGPTS.TBU].Style.BackColor = Color.Gold;
+                        if (q.Ask.CompareTo(double.Parse(Row.Cells[DGPTS.TBU].Value.ToString())) == 0)
+                        {
+                            Row.Cells[DGPTS.TBU].Style.ForeColor = Color.Red;
+                            Row.Cells[DGPTS.TBU].Style.BackColor = Color.Gold;
+                        }
+                        else
+                        {
+                            Row.Cells[DGPTS.TBU].Style.ForeColor = Color.Black;
+                            Row.Cells[DGPTS.TBU].Style.BackColor = Color.White;
+                        }
                     }
                     else
                     {
-                        Row.Cells[DGPTS.TBU].Style.ForeColor = Color.Black;
-                        Row.Cells[DGPTS.TBU].Style.BackColor = Color.White;
+                        if (q.Bid.CompareTo(double.Parse(Row.Cells[DGPTS.TBU].Value.ToString())) == 0)
+                        {
+                            Row.Cells[DGPTS.TBU].Style.ForeColor = Color.Red;
+                            Row.Cells[DGPTS.TBU].Style.BackColor = Color.Gold;
+                        }
+                        else
+                        {
+                            Row.Cells[DGPTS.TBU].Style.ForeColor = Color.Black;
+                            Row.Cells[DGPTS.TBU].Style.BackColor = Color.White;
+                        }
                     }
                 }
-                else
-                {
-                    if (q.Bid.CompareTo(double.Parse(Row.Cells[DGPTS.TBU].Value.ToString())) == 0)
-                    {
-                        Row.Cells[DGPTS.TBU].Style.ForeColor = Color.Red;
-                        Row.Cells[DGPTS.TBU].Style.BackColor = Color.Gold;
-                    }
-                    else
-                    {
-                        Row.Cells[DGPTS.TBU].Style.ForeColor = Color.Black;
-                        Row.Cells[DGPTS.TBU].Style.BackColor = Color.White;
-                    }
-                }
-            }
+            }));
         }
 
         
@@ -458,7 +459,7 @@ namespace RenviLin.N
                 // Jump is the expected move of the derivative, in its own spreads, for one
                 // up-spread of the underlying. It is delta times the underlying spread, divided by
                 // the derivative spread times the conversion ratio.
-                jumpVal = (((info.Delta / 100.0) * SpreadTable.ReturnUpSpread(D, info.UPrice)) / (SpreadTable.ReturnUpSpread(D, cP) * info.CRatio));
+                jumpVal = (((info.Delta / 100.0) * SpreadTable.ReturnUpSpread(U, info.UPrice)) / (SpreadTable.ReturnUpSpread(D, cP) * info.CRatio));
                 // Time to expiry is in years, from the days left over 365, with a zero rate. The
                 // put's price is read back from the FS cell, which holds the previous DBid.
                 impliedVol = info.IsCall ? BSModel.ReturnCallImpliedVol(info.UPrice, info.Strike, 0.0, (info.MDate.Subtract(DateTime.Now).TotalDays) / 365.0, info.Bid * info.CRatio) * 100 : 
@@ -489,10 +490,9 @@ namespace RenviLin.N
         public void SellReset()
         {
             if (Row == null) return;
-            // This single cell is written from the calling thread, and the colour reset is queued
-            // to the UI thread.
-            Row.Cells[DGPTS.PnL].Value = 0;
+            // The profit cell and the colour reset are queued to the UI thread.
             DG.BeginInvoke(new MethodInvoker(() => {
+                Row.Cells[DGPTS.PnL].Value = 0;
                 Row.Cells[DGPTS.U].Style.BackColor = Color.White;
                 Row.Cells[DGPTS.D].Style.BackColor = Color.White;
                 Row.Cells[DGPTS.IS].Style.BackColor = Color.White;
@@ -590,7 +590,7 @@ namespace RenviLin.N
                         // The sell is sent at the current bid, capped by the volume, the shown bid
                         // size and the position. For example, Vol 10000, bid size 6000 and Pts
                         // 8000 gives 6000.
-                        UI2ServerMsgSender.Order(RowID, MainForm.Profile.AcctID, U, D, false, (int)(DBid * 1000), Math.Min(Math.Min(Vol, DBidSize), Pts),false,false);
+                        UI2ServerMsgSender.Order(RowID, MainForm.Profile.AcctID, U, D, false, (int)Math.Round(DBid * 1000), Math.Min(Math.Min(Vol, DBidSize), Pts),false,false);
                     }
                 }
             }
@@ -744,7 +744,7 @@ namespace RenviLin.N
                 }
                 Vol = newVal2; 
                 if (ReadyU2Buy || ReadyU2Buy) UI2ServerMsgSender.ChangeVal(rowID,MainForm.Profile.AcctID, U, D,RowField.kQuantity, Vol, true);
-                else if (ReadyU2Sell) UI2ServerMsgSender.ChangeVal(rowID,MainForm.Profile.AcctID, U, D, RowField.kQuantity, Vol, false);
+                if (ReadyU2Sell) UI2ServerMsgSender.ChangeVal(rowID,MainForm.Profile.AcctID, U, D, RowField.kQuantity, Vol, false);
             }
             else if (dgPts == DGPTS.AP)
             {

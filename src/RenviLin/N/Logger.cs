@@ -16,11 +16,11 @@ namespace RenviLin.N
 
         public static void InitLogFolder()
         {
-            if (!Directory.Exists("log"))
+            if (!Directory.Exists(Path.GetDirectoryName(LogFileName)))
             {
-                Directory.CreateDirectory("log");
+                Directory.CreateDirectory(Path.GetDirectoryName(LogFileName));
             }
-            var dirInfo = new DirectoryInfo("log");
+            var dirInfo = new DirectoryInfo(Path.GetDirectoryName(LogFileName));
             // Files are sorted newest first. Skip(9) keeps the nine most recent, so 12 files lose
             // 3.
             var fileList = dirInfo.GetFiles().OrderByDescending(f => f.LastWriteTime).ToList();
@@ -32,9 +32,9 @@ namespace RenviLin.N
 
         public static void WriteLine(string msg, [CallerFilePath] string filePath = "", [CallerMemberName] string funcName = "")
         {
-            // The caller's source path must contain this folder segment; the text after it becomes
-            // the file label.
-            var fileName = filePath.Split(new[] { @"RenviLin.N3\RenviLin.N\" }, StringSplitOptions.None)[1];
+            // The text after this folder segment of the caller's source path becomes the file label;
+            // a path without it is used whole.
+            var fileName = filePath.Split(new[] { @"RenviLin.N3\RenviLin.N\" }, StringSplitOptions.None).Last();
             var fullMsg = $"[{DateTime.Now:yyyy-MM-dd HH:mm:ss}][{fileName}][{funcName}] {msg}";
             // The lock keeps appends from concurrent threads from interleaving in the shared file.
             lock (_lock)

@@ -131,7 +131,7 @@ namespace RenviLin.N
 
                         lbPP.Invoke((MethodInvoker)(() =>
                         {
-                            lbPP.Text = Profile.PP.ToString("N0");
+                            lbPP.Text = "PP: " + Profile.PP.ToString("N0");
                         }));
 
                     }
@@ -150,7 +150,7 @@ namespace RenviLin.N
 
                         lbMaxOrderAmount.Invoke((MethodInvoker)(() =>
                         {
-                            lbMaxOrderAmount.Text = Profile.MaxOrderSize.ToString("N0");
+                            lbMaxOrderAmount.Text = "Max Order Amount: " + Profile.MaxOrderSize.ToString("N0");
                         }));
                     }
                     else
@@ -167,7 +167,7 @@ namespace RenviLin.N
                         Profile.DailyLossLimit = (int)changedailyloss.new_daily_loss_limit_ / 1000;
                         lbDailyLossLimit.Invoke((MethodInvoker)(() =>
                         {
-                            lbDailyLossLimit.Text = Profile.DailyLossLimit.ToString("N0");
+                            lbDailyLossLimit.Text = "Daily Loss Limit: " + Profile.DailyLossLimit.ToString("N0");
                         }));
                     }
                     else
@@ -186,9 +186,9 @@ namespace RenviLin.N
 
                     if (addrowresp.status_ != 0)
                     {
-                        if (DGUpdater.ID2Rows[(int)addrowresp.row_id_].ReadyU2Buy)
+                        if (DGUpdater.ID2Rows.ContainsKey((int)addrowresp.row_id_) && DGUpdater.ID2Rows[(int)addrowresp.row_id_].ReadyU2Buy)
                             DGUpdater.ID2Rows[(int)addrowresp.row_id_].ClickUTB();
-                        if (DGUpdater.ID2Rows[(int)addrowresp.row_id_].ReadyU2Sell)
+                        if (DGUpdater.ID2Rows.ContainsKey((int)addrowresp.row_id_) && DGUpdater.ID2Rows[(int)addrowresp.row_id_].ReadyU2Sell)
                             DGUpdater.ID2Rows[(int)addrowresp.row_id_].ClickUTS();
 
                         MsgBoxWriter.Write(ErrorMsgConverter.ReturnErrMsg(addrowresp.status_), MsgBoxType.ERROR);
@@ -368,7 +368,7 @@ namespace RenviLin.N
 
                 int code = int.Parse(tbSymbol.Text);
 
-                if (DGUpdater.CurrentRows() > Profile.MaxRowCount)
+                if (DGUpdater.CurrentRows() >= Profile.MaxRowCount)
                 {
                     MsgBoxWriter.Write("Beyond Max Row Count: " + DGUpdater.CurrentRows().ToString(), MsgBoxType.ERROR);
                     return;
@@ -383,7 +383,7 @@ namespace RenviLin.N
 
             } catch (Exception)
             {
-
+                MsgBoxWriter.Write("Failure in Adding: " + tbSymbol.Text, MsgBoxType.WARNING);
             }
 
             tbSymbol.Text = "";
@@ -630,7 +630,7 @@ namespace RenviLin.N
 
             int size;
 
-            if (int.TryParse(tbTradeVol.Text.ToString().Trim(), out size) && size >= 1 && size < Profile.Setting.MaxVol)
+            if (int.TryParse(tbTradeVol.Text.ToString().Trim(), out size) && size >= 1 && size <= Profile.Setting.MaxVol)
             {
 
                 Profile.Setting.DefaultSizeK = size;
@@ -868,7 +868,7 @@ namespace RenviLin.N
                 catch
                 (Exception)
                 {
-
+                    MsgBoxWriter.Write("Failure in Adding: " + tbSymbol.Text, MsgBoxType.WARNING);
                 }
         
                 tbSymbol.Text = "";
@@ -1446,7 +1446,7 @@ namespace RenviLin.N
                                     string time = order.OrderTime.ToString("yyyy-MM-dd HH:mm:ss");
                                     string symbol = order.D.ToString();
                                     string side = order.OSide == 0 ? "Buy" : "Sell";
-                                    string price = order.Cost.ToString("N3");
+                                    string price = order.Cost.ToString("F3");
                                     string quantity = order.Shares.ToString();
 
                                     trades.Add($"{time},{symbol},{side},{price},{quantity}");

@@ -18,7 +18,7 @@ namespace RenviLin.N
             SoundPlayers.Add(new SoundPlayer(Resources.Down));
             SoundPlayers.Add(new SoundPlayer(Resources.Game));
             SoundPlayers.Add(new SoundPlayer(Resources.Moeny));
-            SoundPlayers.Add(new SoundPlayer(Resources.Bird));
+            SoundPlayers.Add(new SoundPlayer(Resources.Sharp));
             SoundPlayers.Add(new SoundPlayer(Resources.Sharp));
         }
         public static void Play(int index)

@@ -18,7 +18,7 @@ namespace RenviLin.N
         public System.Windows.Forms.TextBox tbLoginID;
         private System.Windows.Forms.Label lbLoginID;
 
-        private string m_key = "0000";
+        private string m_key = null;
 
         private System.ComponentModel.IContainer components = null;
 
@@ -48,7 +48,7 @@ namespace RenviLin.N
                 using (SmtpClient client = new SmtpClient(Properties.Settings.Default.MailHost, Properties.Settings.Default.MailPort))
                 {
                     client.EnableSsl = Properties.Settings.Default.MailSsl;
-                    client.Credentials = new NetworkCredential("trading-ui@mail.example", "<SMTP_PASSWORD>");
+                    client.Credentials = new NetworkCredential(Properties.Settings.Default.MailUser, Properties.Settings.Default.MailPassword);
                     MailMessage msg = new MailMessage("trading-ui@mail.example", MainForm.Profile.Email, "Bluepeak Trading UI Token", "Your Token is " + m_key);
                     client.Send(msg);
                     MessageBox.Show("Please Checkes Your E-Mail: " + MainForm.Profile.Email, "Info", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -63,7 +63,7 @@ namespace RenviLin.N
 
         private void btnConfirmToken_Click(object sender, EventArgs e)
         {
-            if (m_key.Equals(this.tbToken.Text.Trim()))
+            if (m_key != null && m_key.Equals(this.tbToken.Text.Trim()))
             {
                 IsPass = true;
                 this.Close();

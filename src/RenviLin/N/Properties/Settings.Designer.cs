@@ -36,5 +36,19 @@ namespace RenviLin.N.Properties {
                 return ((bool)(this["MailSsl"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        public string MailUser {
+            get {
+                return ((string)(this["MailUser"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        public string MailPassword {
+            get {
+                return ((string)(this["MailPassword"]));
+            }
+        }
     }
 }
