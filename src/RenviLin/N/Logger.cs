@@ -16,11 +16,12 @@ namespace RenviLin.N
 
         public static void InitLogFolder()
         {
-            if (!Directory.Exists(Path.GetDirectoryName(LogFileName)))
+            var folder = Path.GetDirectoryName(LogFileName);
+            if (!Directory.Exists(folder))
             {
-                Directory.CreateDirectory(Path.GetDirectoryName(LogFileName));
+                Directory.CreateDirectory(folder);
             }
-            var dirInfo = new DirectoryInfo(Path.GetDirectoryName(LogFileName));
+            var dirInfo = new DirectoryInfo(folder);
             // Files are sorted newest first. Skip(9) keeps the nine most recent, so 12 files lose
             // 3.
             var fileList = dirInfo.GetFiles().OrderByDescending(f => f.LastWriteTime).ToList();

@@ -186,10 +186,13 @@ namespace RenviLin.N
 
                     if (addrowresp.status_ != 0)
                     {
-                        if (DGUpdater.ID2Rows.ContainsKey((int)addrowresp.row_id_) && DGUpdater.ID2Rows[(int)addrowresp.row_id_].ReadyU2Buy)
-                            DGUpdater.ID2Rows[(int)addrowresp.row_id_].ClickUTB();
-                        if (DGUpdater.ID2Rows.ContainsKey((int)addrowresp.row_id_) && DGUpdater.ID2Rows[(int)addrowresp.row_id_].ReadyU2Sell)
-                            DGUpdater.ID2Rows[(int)addrowresp.row_id_].ClickUTS();
+                        if (DGUpdater.ID2Rows.ContainsKey((int)addrowresp.row_id_))
+                        {
+                            if (DGUpdater.ID2Rows[(int)addrowresp.row_id_].ReadyU2Buy)
+                                DGUpdater.ID2Rows[(int)addrowresp.row_id_].ClickUTB();
+                            if (DGUpdater.ID2Rows[(int)addrowresp.row_id_].ReadyU2Sell)
+                                DGUpdater.ID2Rows[(int)addrowresp.row_id_].ClickUTS();
+                        }
 
                         MsgBoxWriter.Write(ErrorMsgConverter.ReturnErrMsg(addrowresp.status_), MsgBoxType.ERROR);
                     }
