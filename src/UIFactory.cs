@@ -14,8 +14,8 @@ public class UIFactory
     /// System.Drawing.FontStyle, which is why the style argument is written with its full
     /// namespace.
     /// </summary>
-    public static Font FontStyle = new Font("Microsoft Sans Serif", (float)9.0, System.Drawing.FontStyle.Regular, GraphicsUnit.Point, 0);
-    public static float Discount = (float)0.9;
+    public static Font FontStyle = new Font("Microsoft Sans Serif", 9.0f, System.Drawing.FontStyle.Regular, GraphicsUnit.Point, 0);
+    public static float Discount = 0.9f;
 
     #region ReturnMainControl
     /// <summary>
@@ -70,35 +70,35 @@ public class UIFactory
 
         // Every column is made NotSortable. A header click never reorders rows, so row positions
         // stay as the rows were added.
-        var dcTSUnit = new DataGridViewTextBoxColumn();
-        dcTSUnit.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-        dcTSUnit.DefaultCellStyle.Font = FontStyle;
-        dcTSUnit.DefaultCellStyle.ForeColor = Color.Black;
-        dcTSUnit.ReadOnly = true;
-        dcTSUnit.Width = DGWidth.U;
-        dcTSUnit.HeaderText = "U";
-        dcTSUnit.SortMode = DataGridViewColumnSortMode.NotSortable;
-        dg.Columns.Add(dcTSUnit);
+        var dcU = new DataGridViewTextBoxColumn();
+        dcU.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+        dcU.DefaultCellStyle.Font = FontStyle;
+        dcU.DefaultCellStyle.ForeColor = Color.Black;
+        dcU.ReadOnly = true;
+        dcU.Width = DGWidth.U;
+        dcU.HeaderText = "U";
+        dcU.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dg.Columns.Add(dcU);
 
-        var dcTSLot = new DataGridViewTextBoxColumn();
-        dcTSLot.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-        dcTSLot.DefaultCellStyle.Font = FontStyle;
-        dcTSLot.DefaultCellStyle.ForeColor = Color.Black;
-        dcTSLot.ReadOnly = false;
-        dcTSLot.Width = DGWidth.D;
-        dcTSLot.HeaderText = "D";
-        dcTSLot.SortMode = DataGridViewColumnSortMode.NotSortable;
-        dg.Columns.Add(dcTSLot);
+        var dcD = new DataGridViewTextBoxColumn();
+        dcD.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+        dcD.DefaultCellStyle.Font = FontStyle;
+        dcD.DefaultCellStyle.ForeColor = Color.Black;
+        dcD.ReadOnly = false;
+        dcD.Width = DGWidth.D;
+        dcD.HeaderText = "D";
+        dcD.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dg.Columns.Add(dcD);
 
-        var dcISLots = new DataGridViewTextBoxColumn();
-        dcISLots.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-        dcISLots.DefaultCellStyle.Font = FontStyle;
-        dcISLots.DefaultCellStyle.ForeColor = Color.Black;
-        dcISLots.ReadOnly = true;
-        dcISLots.Width = DGWidth.IS;
-        dcISLots.HeaderText = "IS";
-        dcISLots.SortMode = DataGridViewColumnSortMode.NotSortable;
-        dg.Columns.Add(dcISLots);
+        var dcIS = new DataGridViewTextBoxColumn();
+        dcIS.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+        dcIS.DefaultCellStyle.Font = FontStyle;
+        dcIS.DefaultCellStyle.ForeColor = Color.Black;
+        dcIS.ReadOnly = true;
+        dcIS.Width = DGWidth.IS;
+        dcIS.HeaderText = "IS";
+        dcIS.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dg.Columns.Add(dcIS);
 
         var dcVol = new DataGridViewTextBoxColumn();
         dcVol.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -111,42 +111,42 @@ public class UIFactory
         dcVol.SortMode = DataGridViewColumnSortMode.NotSortable;
         dg.Columns.Add(dcVol);
 
-        var dcTSU = new DataGridViewTextBoxColumn();
-        dcTSU.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-        dcTSU.DefaultCellStyle.Font = FontStyle;
-        dcTSU.DefaultCellStyle.ForeColor = Color.Black;
-        dcTSU.ReadOnly = true;
-        dcTSU.Width = DGWidth.USS;
+        var dcUBid = new DataGridViewTextBoxColumn();
+        dcUBid.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+        dcUBid.DefaultCellStyle.Font = FontStyle;
+        dcUBid.DefaultCellStyle.ForeColor = Color.Black;
+        dcUBid.ReadOnly = true;
+        dcUBid.Width = DGWidth.USS;
         // "CurU", "%" and "K" appear twice, at 4-6 and again at 17-19, and "AS" appears at 24 and
         // 32. Header text therefore cannot pick out a single column; use the index.
-        dcTSU.HeaderText = "CurU";
-        dcTSU.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dcUBid.HeaderText = "CurU";
+        dcUBid.SortMode = DataGridViewColumnSortMode.NotSortable;
         // Gold marks the read-only CurU/%/K groups on both sides, so the two triples read as
         // matching blocks around the buy and sell settings.
-        dcTSU.DefaultCellStyle.BackColor = Color.Gold;
-        dg.Columns.Add(dcTSU);
+        dcUBid.DefaultCellStyle.BackColor = Color.Gold;
+        dg.Columns.Add(dcUBid);
 
-        var dcTSUR = new DataGridViewTextBoxColumn();
-        dcTSUR.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-        dcTSUR.DefaultCellStyle.Font = FontStyle;
-        dcTSUR.DefaultCellStyle.ForeColor = Color.Black;
-        dcTSUR.ReadOnly = true;
-        dcTSUR.Width = DGWidth.USR;
-        dcTSUR.HeaderText = "%";
-        dcTSUR.SortMode = DataGridViewColumnSortMode.NotSortable;
-        dcTSUR.DefaultCellStyle.BackColor = Color.Gold;
-        dg.Columns.Add(dcTSUR);
+        var dcUBidR = new DataGridViewTextBoxColumn();
+        dcUBidR.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+        dcUBidR.DefaultCellStyle.Font = FontStyle;
+        dcUBidR.DefaultCellStyle.ForeColor = Color.Black;
+        dcUBidR.ReadOnly = true;
+        dcUBidR.Width = DGWidth.USR;
+        dcUBidR.HeaderText = "%";
+        dcUBidR.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dcUBidR.DefaultCellStyle.BackColor = Color.Gold;
+        dg.Columns.Add(dcUBidR);
 
-        var dcTSUS = new DataGridViewTextBoxColumn();
-        dcTSUS.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-        dcTSUS.DefaultCellStyle.Font = FontStyle;
-        dcTSUS.DefaultCellStyle.ForeColor = Color.Black;
-        dcTSUS.ReadOnly = true;
-        dcTSUS.Width = DGWidth.USK;
-        dcTSUS.HeaderText = "K";
-        dcTSUS.SortMode = DataGridViewColumnSortMode.NotSortable;
-        dcTSUS.DefaultCellStyle.BackColor = Color.Gold;
-        dg.Columns.Add(dcTSUS);
+        var dcUBidK = new DataGridViewTextBoxColumn();
+        dcUBidK.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+        dcUBidK.DefaultCellStyle.Font = FontStyle;
+        dcUBidK.DefaultCellStyle.ForeColor = Color.Black;
+        dcUBidK.ReadOnly = true;
+        dcUBidK.Width = DGWidth.USK;
+        dcUBidK.HeaderText = "K";
+        dcUBidK.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dcUBidK.DefaultCellStyle.BackColor = Color.Gold;
+        dg.Columns.Add(dcUBidK);
 
         var dcSR = new DataGridViewTextBoxColumn();
         dcSR.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -171,49 +171,49 @@ public class UIFactory
         dcSV.DefaultCellStyle.BackColor = Color.White;
         dg.Columns.Add(dcSV);
 
-        var dcSU = new DataGridViewTextBoxColumn();
-        dcSU.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-        dcSU.DefaultCellStyle.Font = FontStyle;
-        dcSU.DefaultCellStyle.ForeColor = Color.Black;
-        dcSU.ReadOnly = true;
-        dcSU.Width = DGWidth.MinS;
-        dcSU.HeaderText = "Min.S";
-        dcSU.SortMode = DataGridViewColumnSortMode.NotSortable;
-        dcSU.DefaultCellStyle.BackColor = Color.White;
-        dg.Columns.Add(dcSU);
+        var dcMinS = new DataGridViewTextBoxColumn();
+        dcMinS.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+        dcMinS.DefaultCellStyle.Font = FontStyle;
+        dcMinS.DefaultCellStyle.ForeColor = Color.Black;
+        dcMinS.ReadOnly = true;
+        dcMinS.Width = DGWidth.MinS;
+        dcMinS.HeaderText = "Min.S";
+        dcMinS.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dcMinS.DefaultCellStyle.BackColor = Color.White;
+        dg.Columns.Add(dcMinS);
 
-        var TSU = new DataGridViewTextBoxColumn();
-        TSU.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-        TSU.DefaultCellStyle.Font = FontStyle;
-        TSU.DefaultCellStyle.ForeColor = Color.Black;
-        TSU.ReadOnly = true;
-        TSU.Width = DGWidth.TSU;
-        TSU.HeaderText = "T.SU";
-        TSU.SortMode = DataGridViewColumnSortMode.NotSortable;
-        TSU.DefaultCellStyle.BackColor = Color.White;
-        dg.Columns.Add(TSU);
+        var dcTSU = new DataGridViewTextBoxColumn();
+        dcTSU.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+        dcTSU.DefaultCellStyle.Font = FontStyle;
+        dcTSU.DefaultCellStyle.ForeColor = Color.Black;
+        dcTSU.ReadOnly = true;
+        dcTSU.Width = DGWidth.TSU;
+        dcTSU.HeaderText = "T.SU";
+        dcTSU.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dcTSU.DefaultCellStyle.BackColor = Color.White;
+        dg.Columns.Add(dcTSU);
 
-        var TBU = new DataGridViewTextBoxColumn();
-        TBU.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-        TBU.DefaultCellStyle.Font = FontStyle;
-        TBU.DefaultCellStyle.ForeColor = Color.Black;
-        TBU.ReadOnly = true;
-        TBU.Width = DGWidth.TBU;
-        TBU.HeaderText = "T.BU";
-        TBU.SortMode = DataGridViewColumnSortMode.NotSortable;
-        TBU.DefaultCellStyle.BackColor = Color.White;
-        dg.Columns.Add(TBU);
+        var dcTBU = new DataGridViewTextBoxColumn();
+        dcTBU.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+        dcTBU.DefaultCellStyle.Font = FontStyle;
+        dcTBU.DefaultCellStyle.ForeColor = Color.Black;
+        dcTBU.ReadOnly = true;
+        dcTBU.Width = DGWidth.TBU;
+        dcTBU.HeaderText = "T.BU";
+        dcTBU.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dcTBU.DefaultCellStyle.BackColor = Color.White;
+        dg.Columns.Add(dcTBU);
 
-        var dcBU = new DataGridViewTextBoxColumn();
-        dcBU.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-        dcBU.DefaultCellStyle.Font = FontStyle;
-        dcBU.DefaultCellStyle.ForeColor = Color.Black;
-        dcBU.ReadOnly = true;
-        dcBU.Width = DGWidth.MaxB;
-        dcBU.HeaderText = "Max.B";
-        dcBU.SortMode = DataGridViewColumnSortMode.NotSortable;
-        dcBU.DefaultCellStyle.BackColor = Color.White;
-        dg.Columns.Add(dcBU);
+        var dcMaxB = new DataGridViewTextBoxColumn();
+        dcMaxB.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+        dcMaxB.DefaultCellStyle.Font = FontStyle;
+        dcMaxB.DefaultCellStyle.ForeColor = Color.Black;
+        dcMaxB.ReadOnly = true;
+        dcMaxB.Width = DGWidth.MaxB;
+        dcMaxB.HeaderText = "Max.B";
+        dcMaxB.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dcMaxB.DefaultCellStyle.BackColor = Color.White;
+        dg.Columns.Add(dcMaxB);
 
         var dcBV = new DataGridViewTextBoxColumn();
         dcBV.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -240,139 +240,139 @@ public class UIFactory
 
         // Button columns T.B, T.S, FS, FB and AS are ReadOnly, which keeps their cells out of edit
         // mode. They use Popup flat style so they render as flat buttons in the white grid.
-        var tbTB = new DataGridViewButtonColumn();
-        tbTB.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-        tbTB.DefaultCellStyle.Font = FontStyle;
-        tbTB.DefaultCellStyle.ForeColor = Color.Black;
-        tbTB.ReadOnly = true;
-        tbTB.Width = DGWidth.TB;
-        tbTB.HeaderText = "T.B";
-        tbTB.SortMode = DataGridViewColumnSortMode.NotSortable;
-        tbTB.DefaultCellStyle.BackColor = Color.White;
-        tbTB.FlatStyle = FlatStyle.Popup;
-        dg.Columns.Add(tbTB);
+        var dcTB = new DataGridViewButtonColumn();
+        dcTB.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+        dcTB.DefaultCellStyle.Font = FontStyle;
+        dcTB.DefaultCellStyle.ForeColor = Color.Black;
+        dcTB.ReadOnly = true;
+        dcTB.Width = DGWidth.TB;
+        dcTB.HeaderText = "T.B";
+        dcTB.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dcTB.DefaultCellStyle.BackColor = Color.White;
+        dcTB.FlatStyle = FlatStyle.Popup;
+        dg.Columns.Add(dcTB);
 
-        var tbTS = new DataGridViewButtonColumn();
-        tbTS.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-        tbTS.DefaultCellStyle.Font = FontStyle;
-        tbTS.DefaultCellStyle.ForeColor = Color.Black;
-        tbTS.ReadOnly = true;
-        tbTS.Width = DGWidth.TS;
-        tbTS.HeaderText = "T.S";
-        tbTS.SortMode = DataGridViewColumnSortMode.NotSortable;
-        tbTS.DefaultCellStyle.BackColor = Color.White;
-        tbTS.FlatStyle = FlatStyle.Popup;
-        dg.Columns.Add(tbTS);
-
-
-        var dcTSBU = new DataGridViewTextBoxColumn();
-        dcTSBU.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-        dcTSBU.DefaultCellStyle.Font = FontStyle;
-        dcTSBU.DefaultCellStyle.ForeColor = Color.Black;
-        dcTSBU.ReadOnly = true;
-        dcTSBU.Width = DGWidth.UBS;
-        dcTSBU.HeaderText = "CurU";
-        dcTSBU.SortMode = DataGridViewColumnSortMode.NotSortable;
-        dcTSBU.DefaultCellStyle.BackColor = Color.Gold;
-        dg.Columns.Add(dcTSBU);
-
-        var dcTSBUR = new DataGridViewTextBoxColumn();
-        dcTSBUR.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-        dcTSBUR.DefaultCellStyle.Font = FontStyle;
-        dcTSBUR.DefaultCellStyle.ForeColor = Color.Black;
-        dcTSBUR.ReadOnly = true;
-        dcTSBUR.Width = DGWidth.UBR;
-        dcTSBUR.HeaderText = "%";
-        dcTSBUR.SortMode = DataGridViewColumnSortMode.NotSortable;
-        dcTSBUR.DefaultCellStyle.BackColor = Color.Gold;
-        dg.Columns.Add(dcTSBUR);
-
-        var dcTSBUS = new DataGridViewTextBoxColumn();
-        dcTSBUS.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-        dcTSBUS.DefaultCellStyle.Font = FontStyle;
-        dcTSBUS.DefaultCellStyle.ForeColor = Color.Black;
-        dcTSBUS.ReadOnly = true;
-        dcTSBUS.Width = DGWidth.UBK;
-        dcTSBUS.HeaderText = "K";
-        dcTSBUS.SortMode = DataGridViewColumnSortMode.NotSortable;
-        dcTSBUS.DefaultCellStyle.BackColor = Color.Gold;
-        dg.Columns.Add(dcTSBUS);
+        var dcTS = new DataGridViewButtonColumn();
+        dcTS.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+        dcTS.DefaultCellStyle.Font = FontStyle;
+        dcTS.DefaultCellStyle.ForeColor = Color.Black;
+        dcTS.ReadOnly = true;
+        dcTS.Width = DGWidth.TS;
+        dcTS.HeaderText = "T.S";
+        dcTS.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dcTS.DefaultCellStyle.BackColor = Color.White;
+        dcTS.FlatStyle = FlatStyle.Popup;
+        dg.Columns.Add(dcTS);
 
 
-        var dcFSingle = new DataGridViewButtonColumn();
-        dcFSingle.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-        dcFSingle.DefaultCellStyle.Font = FontStyle;
-        dcFSingle.DefaultCellStyle.ForeColor = Color.Black;
-        dcFSingle.ReadOnly = true;
-        dcFSingle.Width = DGWidth.FS;
-        dcFSingle.HeaderText = "FS";
-        dcFSingle.SortMode = DataGridViewColumnSortMode.NotSortable;
-        dcFSingle.DefaultCellStyle.BackColor = Color.White;
-        dcFSingle.FlatStyle = FlatStyle.Popup;
-        dg.Columns.Add(dcFSingle);
+        var dcUAsk = new DataGridViewTextBoxColumn();
+        dcUAsk.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+        dcUAsk.DefaultCellStyle.Font = FontStyle;
+        dcUAsk.DefaultCellStyle.ForeColor = Color.Black;
+        dcUAsk.ReadOnly = true;
+        dcUAsk.Width = DGWidth.UBS;
+        dcUAsk.HeaderText = "CurU";
+        dcUAsk.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dcUAsk.DefaultCellStyle.BackColor = Color.Gold;
+        dg.Columns.Add(dcUAsk);
 
-        var dcFBatch = new DataGridViewButtonColumn();
-        dcFBatch.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-        dcFBatch.DefaultCellStyle.Font = FontStyle;
-        dcFBatch.DefaultCellStyle.ForeColor = Color.Black;
-        dcFBatch.ReadOnly = true;
-        dcFBatch.Width = DGWidth.FB;
-        dcFBatch.HeaderText = "FB";
-        dcFBatch.SortMode = DataGridViewColumnSortMode.NotSortable;
-        dcFBatch.DefaultCellStyle.BackColor = Color.White;
-        dcFBatch.FlatStyle = FlatStyle.Popup;
-        dg.Columns.Add(dcFBatch);
+        var dcUAskR = new DataGridViewTextBoxColumn();
+        dcUAskR.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+        dcUAskR.DefaultCellStyle.Font = FontStyle;
+        dcUAskR.DefaultCellStyle.ForeColor = Color.Black;
+        dcUAskR.ReadOnly = true;
+        dcUAskR.Width = DGWidth.UBR;
+        dcUAskR.HeaderText = "%";
+        dcUAskR.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dcUAskR.DefaultCellStyle.BackColor = Color.Gold;
+        dg.Columns.Add(dcUAskR);
 
+        var dcUAskK = new DataGridViewTextBoxColumn();
+        dcUAskK.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+        dcUAskK.DefaultCellStyle.Font = FontStyle;
+        dcUAskK.DefaultCellStyle.ForeColor = Color.Black;
+        dcUAskK.ReadOnly = true;
+        dcUAskK.Width = DGWidth.UBK;
+        dcUAskK.HeaderText = "K";
+        dcUAskK.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dcUAskK.DefaultCellStyle.BackColor = Color.Gold;
+        dg.Columns.Add(dcUAskK);
+
+
+        var dcFS = new DataGridViewButtonColumn();
+        dcFS.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+        dcFS.DefaultCellStyle.Font = FontStyle;
+        dcFS.DefaultCellStyle.ForeColor = Color.Black;
+        dcFS.ReadOnly = true;
+        dcFS.Width = DGWidth.FS;
+        dcFS.HeaderText = "FS";
+        dcFS.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dcFS.DefaultCellStyle.BackColor = Color.White;
+        dcFS.FlatStyle = FlatStyle.Popup;
+        dg.Columns.Add(dcFS);
+
+        var dcFB = new DataGridViewButtonColumn();
+        dcFB.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+        dcFB.DefaultCellStyle.Font = FontStyle;
+        dcFB.DefaultCellStyle.ForeColor = Color.Black;
+        dcFB.ReadOnly = true;
+        dcFB.Width = DGWidth.FB;
+        dcFB.HeaderText = "FB";
+        dcFB.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dcFB.DefaultCellStyle.BackColor = Color.White;
+        dcFB.FlatStyle = FlatStyle.Popup;
+        dg.Columns.Add(dcFB);
+
+
+        var dcAP = new DataGridViewTextBoxColumn();
+        dcAP.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+        dcAP.DefaultCellStyle.Font = FontStyle;
+        dcAP.DefaultCellStyle.ForeColor = Color.Black;
+        dcAP.ReadOnly = false;
+        dcAP.Width = DGWidth.AP;
+        dcAP.HeaderText = "AP";
+        dcAP.SortMode = DataGridViewColumnSortMode.NotSortable;
+        // AP and AT are the only LightSkyBlue columns, and both are editable.
+        dcAP.DefaultCellStyle.BackColor = Color.LightSkyBlue;
+        dg.Columns.Add(dcAP);
+
+        var dcAT = new DataGridViewTextBoxColumn();
+        dcAT.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+        dcAT.DefaultCellStyle.Font = FontStyle;
+        dcAT.DefaultCellStyle.ForeColor = Color.Black;
+        dcAT.ReadOnly = false;
+        dcAT.Width = DGWidth.AT;
+        dcAT.HeaderText = "AT";
+        dcAT.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dcAT.DefaultCellStyle.BackColor = Color.LightSkyBlue;
+        dg.Columns.Add(dcAT);
+
+        // This button column is the one with header "AS" at index 24. The ask-size text column
+        // further down reuses the same header at index 32.
+        var dcDTS = new DataGridViewButtonColumn();
+        dcDTS.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+        dcDTS.DefaultCellStyle.Font = FontStyle;
+        dcDTS.DefaultCellStyle.ForeColor = Color.Black;
+        dcDTS.ReadOnly = true;
+        dcDTS.Width = DGWidth.AS;
+        dcDTS.HeaderText = "AS";
+        dcDTS.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dcDTS.FlatStyle = FlatStyle.Popup;
+        dg.Columns.Add(dcDTS);
 
         var dcAPrice = new DataGridViewTextBoxColumn();
         dcAPrice.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
         dcAPrice.DefaultCellStyle.Font = FontStyle;
         dcAPrice.DefaultCellStyle.ForeColor = Color.Black;
-        dcAPrice.ReadOnly = false;
-        dcAPrice.Width = DGWidth.AP;
-        dcAPrice.HeaderText = "AP";
-        dcAPrice.SortMode = DataGridViewColumnSortMode.NotSortable;
-        // AP and AT are the only LightSkyBlue columns, and both are editable.
-        dcAPrice.DefaultCellStyle.BackColor = Color.LightSkyBlue;
-        dg.Columns.Add(dcAPrice);
-
-        var dcTick = new DataGridViewTextBoxColumn();
-        dcTick.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-        dcTick.DefaultCellStyle.Font = FontStyle;
-        dcTick.DefaultCellStyle.ForeColor = Color.Black;
-        dcTick.ReadOnly = false;
-        dcTick.Width = DGWidth.AT;
-        dcTick.HeaderText = "AT";
-        dcTick.SortMode = DataGridViewColumnSortMode.NotSortable;
-        dcTick.DefaultCellStyle.BackColor = Color.LightSkyBlue;
-        dg.Columns.Add(dcTick);
-
-        // This button column is the one with header "AS" at index 24. The ask-size text column
-        // further down reuses the same header at index 32.
-        var dcOrder = new DataGridViewButtonColumn();
-        dcOrder.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-        dcOrder.DefaultCellStyle.Font = FontStyle;
-        dcOrder.DefaultCellStyle.ForeColor = Color.Black;
-        dcOrder.ReadOnly = true;
-        dcOrder.Width = DGWidth.AS;
-        dcOrder.HeaderText = "AS";
-        dcOrder.SortMode = DataGridViewColumnSortMode.NotSortable;
-        dcOrder.FlatStyle = FlatStyle.Popup;
-        dg.Columns.Add(dcOrder);
-
-        var dcOPrice = new DataGridViewTextBoxColumn();
-        dcOPrice.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-        dcOPrice.DefaultCellStyle.Font = FontStyle;
-        dcOPrice.DefaultCellStyle.ForeColor = Color.Black;
-        dcOPrice.ReadOnly = true;
-        dcOPrice.Width = DGWidth.APrice;
-        dcOPrice.HeaderText = "A.Price";
+        dcAPrice.ReadOnly = true;
+        dcAPrice.Width = DGWidth.APrice;
+        dcAPrice.HeaderText = "A.Price";
         // A.Price is hidden but still part of the column list. It keeps index 25, and its cells
         // can hold values that code reads and writes.
-        dcOPrice.Visible = false;
-        dcOPrice.SortMode = DataGridViewColumnSortMode.NotSortable;
-        dcOPrice.DefaultCellStyle.BackColor = Color.White;
-        dg.Columns.Add(dcOPrice);
+        dcAPrice.Visible = false;
+        dcAPrice.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dcAPrice.DefaultCellStyle.BackColor = Color.White;
+        dg.Columns.Add(dcAPrice);
 
         var dcCost = new DataGridViewTextBoxColumn();
         dcCost.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -406,15 +406,15 @@ public class UIFactory
 
         // ASL is the grid's only checkbox column. Its cell values are booleans rather than text,
         // unlike every other column here.
-        var dcARQ = new DataGridViewCheckBoxColumn();
-        dcARQ.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-        dcARQ.DefaultCellStyle.Font = FontStyle;
-        dcARQ.DefaultCellStyle.ForeColor = Color.Black;
-        dcARQ.ReadOnly = false;
-        dcARQ.Width = DGWidth.ASL;
-        dcARQ.HeaderText = "ASL";
-        dcARQ.SortMode = DataGridViewColumnSortMode.NotSortable;
-        dg.Columns.Add(dcARQ);
+        var dcASL = new DataGridViewCheckBoxColumn();
+        dcASL.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+        dcASL.DefaultCellStyle.Font = FontStyle;
+        dcASL.DefaultCellStyle.ForeColor = Color.Black;
+        dcASL.ReadOnly = false;
+        dcASL.Width = DGWidth.ASL;
+        dcASL.HeaderText = "ASL";
+        dcASL.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dg.Columns.Add(dcASL);
 
         var dcTriggered = new DataGridViewTextBoxColumn();
         dcTriggered.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -506,16 +506,16 @@ public class UIFactory
 
         // RowIndex and RowOrder are hidden columns at 38 and 39. They carry row bookkeeping values
         // alongside the visible data without being shown.
-        var RowIndex = new DataGridViewTextBoxColumn();
-        RowIndex.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-        RowIndex.DefaultCellStyle.Font = FontStyle;
-        RowIndex.DefaultCellStyle.ForeColor = Color.Black;
-        RowIndex.ReadOnly = true;
-        RowIndex.Width = DGWidth.RowID;
-        RowIndex.HeaderText = "RowIndex";
-        RowIndex.SortMode = DataGridViewColumnSortMode.NotSortable;
-        RowIndex.Visible = false;
-        dg.Columns.Add(RowIndex);
+        var dcRowID = new DataGridViewTextBoxColumn();
+        dcRowID.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+        dcRowID.DefaultCellStyle.Font = FontStyle;
+        dcRowID.DefaultCellStyle.ForeColor = Color.Black;
+        dcRowID.ReadOnly = true;
+        dcRowID.Width = DGWidth.RowID;
+        dcRowID.HeaderText = "RowIndex";
+        dcRowID.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dcRowID.Visible = false;
+        dg.Columns.Add(dcRowID);
 
         var dcRowOrder = new DataGridViewTextBoxColumn();
         dcRowOrder.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -588,16 +588,15 @@ public class UIFactory
         dgTime.SortMode = DataGridViewColumnSortMode.NotSortable;
         dg.Columns.Add(dgTime);
 
-        // The variable is named dgType, but the header it shows is "D".
-        var dgType = new DataGridViewTextBoxColumn();
-        dgType.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-        dgType.DefaultCellStyle.Font = FontStyle;
-        dgType.DefaultCellStyle.ForeColor = Color.Black;
-        dgType.ReadOnly = true;
-        dgType.Width = 60;
-        dgType.HeaderText = "D";
-        dgType.SortMode = DataGridViewColumnSortMode.NotSortable;
-        dg.Columns.Add(dgType);
+        var dgD = new DataGridViewTextBoxColumn();
+        dgD.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+        dgD.DefaultCellStyle.Font = FontStyle;
+        dgD.DefaultCellStyle.ForeColor = Color.Black;
+        dgD.ReadOnly = true;
+        dgD.Width = 60;
+        dgD.HeaderText = "D";
+        dgD.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dg.Columns.Add(dgD);
 
         var dgCost = new DataGridViewTextBoxColumn();
         dgCost.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -609,28 +608,26 @@ public class UIFactory
         dgCost.SortMode = DataGridViewColumnSortMode.NotSortable;
         dg.Columns.Add(dgCost);
 
-        // The variable is named dgPos, but the header shows "Side". At 30 pixels this is the
-        // narrowest column, sized for a short value.
-        var dgPos = new DataGridViewTextBoxColumn();
-        dgPos.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-        dgPos.DefaultCellStyle.Font = FontStyle;
-        dgPos.DefaultCellStyle.ForeColor = Color.Black;
-        dgPos.ReadOnly = true;
-        dgPos.Width = 30;
-        dgPos.HeaderText = "Side";
-        dgPos.SortMode = DataGridViewColumnSortMode.NotSortable;
-        dg.Columns.Add(dgPos);
+        // At 30 pixels this is the narrowest column, sized for a short value.
+        var dgSide = new DataGridViewTextBoxColumn();
+        dgSide.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+        dgSide.DefaultCellStyle.Font = FontStyle;
+        dgSide.DefaultCellStyle.ForeColor = Color.Black;
+        dgSide.ReadOnly = true;
+        dgSide.Width = 30;
+        dgSide.HeaderText = "Side";
+        dgSide.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dg.Columns.Add(dgSide);
 
-        // The variable is named dgTPos, but the header shows "Pts".
-        var dgTPos = new DataGridViewTextBoxColumn();
-        dgTPos.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-        dgTPos.DefaultCellStyle.Font = FontStyle;
-        dgTPos.DefaultCellStyle.ForeColor = Color.Black;
-        dgTPos.ReadOnly = true;
-        dgTPos.Width = 60;
-        dgTPos.HeaderText = "Pts";
-        dgTPos.SortMode = DataGridViewColumnSortMode.NotSortable;
-        dg.Columns.Add(dgTPos);
+        var dgPts = new DataGridViewTextBoxColumn();
+        dgPts.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+        dgPts.DefaultCellStyle.Font = FontStyle;
+        dgPts.DefaultCellStyle.ForeColor = Color.Black;
+        dgPts.ReadOnly = true;
+        dgPts.Width = 60;
+        dgPts.HeaderText = "Pts";
+        dgPts.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dg.Columns.Add(dgPts);
 
         var dgPnL = new DataGridViewTextBoxColumn();
         dgPnL.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -642,16 +639,15 @@ public class UIFactory
         dgPnL.SortMode = DataGridViewColumnSortMode.NotSortable;
         dg.Columns.Add(dgPnL);
 
-        // The variable is named dgMsg, but this column is the PID column at index 6.
-        var dgMsg = new DataGridViewTextBoxColumn();
-        dgMsg.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-        dgMsg.DefaultCellStyle.Font = FontStyle;
-        dgMsg.DefaultCellStyle.ForeColor = Color.Black;
-        dgMsg.ReadOnly = true;
-        dgMsg.Width = 90;
-        dgMsg.HeaderText = "PID";
-        dgMsg.SortMode = DataGridViewColumnSortMode.NotSortable;
-        dg.Columns.Add(dgMsg);
+        var dgPID = new DataGridViewTextBoxColumn();
+        dgPID.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+        dgPID.DefaultCellStyle.Font = FontStyle;
+        dgPID.DefaultCellStyle.ForeColor = Color.Black;
+        dgPID.ReadOnly = true;
+        dgPID.Width = 90;
+        dgPID.HeaderText = "PID";
+        dgPID.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dg.Columns.Add(dgPID);
 
         return dg;
     }
@@ -710,25 +706,25 @@ public class UIFactory
         dcU.SortMode = DataGridViewColumnSortMode.NotSortable;
         dg.Columns.Add(dcU);
 
-        var dgType = new DataGridViewTextBoxColumn();
-        dgType.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-        dgType.DefaultCellStyle.Font = FontStyle;
-        dgType.DefaultCellStyle.ForeColor = Color.Black;
-        dgType.ReadOnly = true;
-        dgType.Width = 50;
-        dgType.HeaderText = "D";
-        dgType.SortMode = DataGridViewColumnSortMode.NotSortable;
-        dg.Columns.Add(dgType);
+        var dgD = new DataGridViewTextBoxColumn();
+        dgD.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+        dgD.DefaultCellStyle.Font = FontStyle;
+        dgD.DefaultCellStyle.ForeColor = Color.Black;
+        dgD.ReadOnly = true;
+        dgD.Width = 50;
+        dgD.HeaderText = "D";
+        dgD.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dg.Columns.Add(dgD);
 
-        var dgTPos = new DataGridViewTextBoxColumn();
-        dgTPos.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-        dgTPos.DefaultCellStyle.Font = FontStyle;
-        dgTPos.DefaultCellStyle.ForeColor = Color.Black;
-        dgTPos.ReadOnly = true;
-        dgTPos.Width = 60;
-        dgTPos.HeaderText = "Pts";
-        dgTPos.SortMode = DataGridViewColumnSortMode.NotSortable;
-        dg.Columns.Add(dgTPos);
+        var dgPts = new DataGridViewTextBoxColumn();
+        dgPts.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+        dgPts.DefaultCellStyle.Font = FontStyle;
+        dgPts.DefaultCellStyle.ForeColor = Color.Black;
+        dgPts.ReadOnly = true;
+        dgPts.Width = 60;
+        dgPts.HeaderText = "Pts";
+        dgPts.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dg.Columns.Add(dgPts);
 
         var dgCost = new DataGridViewTextBoxColumn();
         dgCost.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -760,16 +756,15 @@ public class UIFactory
         dgPnL.SortMode = DataGridViewColumnSortMode.NotSortable;
         dg.Columns.Add(dgPnL);
 
-        // The variable is named dgMsg, but this column is Turnover at index 6.
-        var dgMsg = new DataGridViewTextBoxColumn();
-        dgMsg.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-        dgMsg.DefaultCellStyle.Font = FontStyle;
-        dgMsg.DefaultCellStyle.ForeColor = Color.Black;
-        dgMsg.ReadOnly = true;
-        dgMsg.Width = 60;
-        dgMsg.HeaderText = "Turnover";
-        dgMsg.SortMode = DataGridViewColumnSortMode.NotSortable;
-        dg.Columns.Add(dgMsg);
+        var dgTurnover = new DataGridViewTextBoxColumn();
+        dgTurnover.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+        dgTurnover.DefaultCellStyle.Font = FontStyle;
+        dgTurnover.DefaultCellStyle.ForeColor = Color.Black;
+        dgTurnover.ReadOnly = true;
+        dgTurnover.Width = 60;
+        dgTurnover.HeaderText = "Turnover";
+        dgTurnover.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dg.Columns.Add(dgTurnover);
 
         return dg;
     }
@@ -777,7 +772,7 @@ public class UIFactory
 
     #region ReturnInfo
     /// <summary>
-    /// Price information grid with seven 60-pixel columns, 420 pixels in all. The bid side runs Ref
+    /// Price information grid with eight 60-pixel columns, 480 pixels in all. The bid side runs Ref
     /// 0, Price 1, Ratio 2, Bid 3, and the ask side mirrors it as Ask 4, Ratio 5, Price 6, Ref 7.
     /// </summary>
     public static CustomDG ReturnInfo(string name)
@@ -880,17 +875,16 @@ public class UIFactory
         dcAR.SortMode = DataGridViewColumnSortMode.NotSortable;
         dg.Columns.Add(dcAR);
 
-        // The variable is named dcAskRange, but the header shows "Price". It is the ask-side
-        // counterpart of the Price column at index 1.
-        var dcAskRange = new DataGridViewTextBoxColumn();
-        dcAskRange.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-        dcAskRange.DefaultCellStyle.Font = FontStyle;
-        dcAskRange.DefaultCellStyle.ForeColor = Color.Black;
-        dcAskRange.ReadOnly = true;
-        dcAskRange.Width = 60;
-        dcAskRange.HeaderText = "Price";
-        dcAskRange.SortMode = DataGridViewColumnSortMode.NotSortable;
-        dg.Columns.Add(dcAskRange);
+        // The ask-side counterpart of the Price column at index 1.
+        var dcAP = new DataGridViewTextBoxColumn();
+        dcAP.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+        dcAP.DefaultCellStyle.Font = FontStyle;
+        dcAP.DefaultCellStyle.ForeColor = Color.Black;
+        dcAP.ReadOnly = true;
+        dcAP.Width = 60;
+        dcAP.HeaderText = "Price";
+        dcAP.SortMode = DataGridViewColumnSortMode.NotSortable;
+        dg.Columns.Add(dcAP);
 
         var dcARef = new DataGridViewTextBoxColumn();
         dcARef.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
