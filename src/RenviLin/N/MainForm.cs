@@ -534,7 +534,7 @@ namespace RenviLin.N
             Profile.Setting.PnLColor = 1;
 
 
-            cbKeyUnLock.Checked = (Profile.Setting.KeyUnLock == 1 ? 1 : 0) == 1;
+            cbKeyUnLock.Checked = Profile.Setting.KeyUnLock == 1;
             cbByPass24.Checked = Profile.Setting.ByPass24;
 
             cbDisplayIssuers.Checked = Profile.Setting.DisplayIssuer;
@@ -545,7 +545,7 @@ namespace RenviLin.N
             cbDisplayRowInfo.Checked = Profile.Setting.DisplayRowInfo;
             cbAlternatingColor.Checked = Profile.Setting.AlterColor;
             cbDisplayExtraInfo.Checked = Profile.Setting.DisplayExtraInfo;
-            cbHighBSCol.Checked = Profile.Setting.ColColor == 1 ? true : false;
+            cbHighBSCol.Checked = Profile.Setting.ColColor == 1;
 
             cbDisplayCost.Checked = Profile.Setting.DisplayCost;
             cbDisplayPts.Checked = Profile.Setting.DisplayPts;
@@ -553,7 +553,7 @@ namespace RenviLin.N
 
             cbByPass24.Checked = Profile.Setting.ByPass24;
             cbResetAP.Checked = Profile.Setting.ResetAP;
-            cbRedLight.Checked = Profile.Setting.RejectRed == 1 ? true : false;
+            cbRedLight.Checked = Profile.Setting.RejectRed == 1;
 
             cbFontStyle.SelectedIndex = Profile.Setting.FontSizeIndex;
             tbMaxVol.Text = Profile.Setting.MaxVol.ToString();
@@ -633,7 +633,7 @@ namespace RenviLin.N
 
             int size;
 
-            if (int.TryParse(tbTradeVol.Text.ToString().Trim(), out size) && size >= 1 && size <= Profile.Setting.MaxVol)
+            if (int.TryParse(tbTradeVol.Text.Trim(), out size) && size >= 1 && size <= Profile.Setting.MaxVol)
             {
 
                 Profile.Setting.DefaultSizeK = size;
@@ -883,8 +883,6 @@ namespace RenviLin.N
 
         private void RegularTask()
         {
-            int c = 0;
-
             while (true)
             {
                 DGUpdater.RegularTask();
@@ -907,8 +905,6 @@ namespace RenviLin.N
 
                 Thread.Sleep(500);
 
-                c++;
-
 
             }
 
@@ -925,7 +921,7 @@ namespace RenviLin.N
 
             foreach (var kv in DGUpdater.ID2Rows)
             {
-                ((DataGridViewCheckBoxCell)kv.Value.Row.Cells[DGPTS.ASL]).Value = b.Checked;
+                kv.Value.Row.Cells[DGPTS.ASL].Value = b.Checked;
                 kv.Value.ClickASL(b.Checked);
             }
         }

@@ -76,8 +76,7 @@ namespace RenviLin.N
 
         private void btnExit_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process prc = System.Diagnostics.Process.GetCurrentProcess();
-            prc.Kill();
+            System.Diagnostics.Process.GetCurrentProcess().Kill();
         }
 
         protected override void Dispose(bool disposing)

@@ -19,16 +19,16 @@ namespace RenviLin.N
         }
         public static void SubRow(int acctIndex, int rowID, int u, int d)
         { if (Conn == null) return;
-            ClientSubscribeSymbolRequest reqSubscribeEuroSymbol = default(ClientSubscribeSymbolRequest);
-            reqSubscribeEuroSymbol.header_.message_type_ = ClientMessageType.kSubscribeSymbol;
-            reqSubscribeEuroSymbol.header_.message_length_ = 8;
-            reqSubscribeEuroSymbol.symbol_ = (uint)u;
-            Conn.SendMsg(Converter.ObjectToByteArray(reqSubscribeEuroSymbol));
-            reqSubscribeEuroSymbol = default(ClientSubscribeSymbolRequest);
-            reqSubscribeEuroSymbol.header_.message_type_ = ClientMessageType.kSubscribeSymbol;
-            reqSubscribeEuroSymbol.header_.message_length_ = 8;
-            reqSubscribeEuroSymbol.symbol_ = (uint)d;
-            Conn.SendMsg(Converter.ObjectToByteArray(reqSubscribeEuroSymbol));
+            ClientSubscribeSymbolRequest reqSubscribeSymbol = default(ClientSubscribeSymbolRequest);
+            reqSubscribeSymbol.header_.message_type_ = ClientMessageType.kSubscribeSymbol;
+            reqSubscribeSymbol.header_.message_length_ = 8;
+            reqSubscribeSymbol.symbol_ = (uint)u;
+            Conn.SendMsg(Converter.ObjectToByteArray(reqSubscribeSymbol));
+            reqSubscribeSymbol = default(ClientSubscribeSymbolRequest);
+            reqSubscribeSymbol.header_.message_type_ = ClientMessageType.kSubscribeSymbol;
+            reqSubscribeSymbol.header_.message_length_ = 8;
+            reqSubscribeSymbol.symbol_ = (uint)d;
+            Conn.SendMsg(Converter.ObjectToByteArray(reqSubscribeSymbol));
         }
         public static void AddU2TRow(int rowID, int acctIndex, bool isLong,
             int u, int d, bool isCall, int tu, int price, int tm, int k, int vol,
@@ -44,8 +44,8 @@ namespace RenviLin.N
             addRowReq.d_code_ = (uint)d;
             addRowReq.option_ = isCall ? Option.kCall : Option.kPut;
             addRowReq.time_in_force_ = isFOK ? TIF.kFOK : TIF.kIOC;
-            addRowReq.is_ap_ = (byte)0;
-            addRowReq.is_enable_24_ = (byte)1;
+            addRowReq.is_ap_ = 0;
+            addRowReq.is_enable_24_ = 1;
             addRowReq.price_ = (uint)price;
             addRowReq.quantity_ = (uint)vol;
             addRowReq.position_size_ = (uint)pts;
@@ -54,7 +54,7 @@ namespace RenviLin.N
             addRowReq.value_of_tbu_or_tsu_ = (uint)tu;
             Conn.SendMsg(Converter.ObjectToByteArray(addRowReq));
         }
-        public static void DelU2TRow(int rowID, int accctIndex, int u, int d, bool isLong)
+        public static void DelU2TRow(int rowID, int acctIndex, int u, int d, bool isLong)
         {
             if (Conn == null) return;
             ClientDeleteRowRequest delRowReq = default(ClientDeleteRowRequest);
@@ -69,14 +69,13 @@ namespace RenviLin.N
         public static void AddD2Sell(int acctIndex, int rowID, int d, double price, int pts)
         {
             if (Conn == null) return;
-            string content = "";
-            content = 9 + "|" + rowID + "|" + acctIndex + "|" + d + "|" + price.ToString("N3") + "|" + pts;
+            string content = (int)ReqType.AddAutoSell + "|" + rowID + "|" + acctIndex + "|" + d + "|" + price.ToString("N3") + "|" + pts;
             Conn.SendMsg(content);
         }
         public static void DelD2Sell(int rowID)
         {
             if (Conn == null) return;
-            string content = 10 + "|" + rowID;
+            string content = (int)ReqType.DelAutoSell + "|" + rowID;
             Conn.SendMsg(content);
         }
         public static void ChangeVal(int rowID, string acctID, int u, int d, RowField content, int val, bool isLong)
@@ -183,7 +182,7 @@ namespace RenviLin.N
             msg.header_.message_type_ = ClientMessageType.kChangeDailyLossLimit;
             msg.header_.message_length_ = 28;
             msg.login_id_ = acctID;
-            msg.new_value_ = (int)value;
+            msg.new_value_ = value;
             Conn.SendMsg(Converter.ObjectToByteArray(msg));
         }
         public static void SendChangeMaxOrderAmountReq(string acctID, int value)
@@ -192,7 +191,7 @@ namespace RenviLin.N
             msg.header_.message_type_ = ClientMessageType.kChangeMaxOrderAmount;
             msg.header_.message_length_ = 28;
             msg.login_id_ = acctID;
-            msg.new_value_ = (int)value;
+            msg.new_value_ = value;
             Conn.SendMsg(Converter.ObjectToByteArray(msg));
         }
         public static void SendCreditChangeReq(string acctID, int value)
@@ -201,7 +200,7 @@ namespace RenviLin.N
             msg.header_.message_type_ = ClientMessageType.kChangeCredit;
             msg.header_.message_length_ = 28;
             msg.login_id_ = acctID;
-            msg.new_value_ = (Int32)value;
+            msg.new_value_ = value;
             Conn.SendMsg(Converter.ObjectToByteArray(msg));
         }
     }
